@@ -7,8 +7,8 @@ namespace System.Runtime.CompilerServices {
     {
         public readonly int Version;
 
-        public RefSafetyRulesAttribute(int e) {
-            Version = e;
+        public RefSafetyRulesAttribute(int version) {
+            Version = version;
         }
     }
 }
